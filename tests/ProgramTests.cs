@@ -34,6 +34,25 @@ namespace TestToolUI.Tests
         }
 
         [Fact]
+        public void MainWindowListsAFolderAndShowsTheSelectedFilesChecksum()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "a.cs"), "a.cs");
+            using (var form = new FormTestMain())
+            {
+                form.Show();
+                form.Controls["textBoxPath"].Text = folder;
+                ((Button)form.Controls["buttonList"]).PerformClick();
+                var treeView = (TreeView)form.Controls["treeView"];
+
+                treeView.SelectedNode = treeView.Nodes[0].Nodes[0];
+                Assert.Equal(Program.GetChecksum(Path.Combine(folder, "a.cs")), form.Controls["labelChecksum"].Text);
+                treeView.SelectedNode = treeView.Nodes[0];
+                Assert.Equal(String.Empty, form.Controls["labelChecksum"].Text);
+            }
+        }
+
+        [Fact]
         public void ChecksumsAgreeAndConvertBetweenHexAndBytes()
         {
             string file = Path.Combine(NewFolder(), "abc.bin");
