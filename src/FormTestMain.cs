@@ -23,7 +23,7 @@ namespace TestToolUI
 
         private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            if (e.Node.Parent == null)
+            if (e.Node.Tag is DirectoryInfo)
             {
                 labelChecksum.Text = String.Empty;
             }

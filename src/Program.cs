@@ -161,6 +161,12 @@ namespace TestToolUI
                         currentNode.Nodes.Add(new System.Windows.Forms.TreeNode(file.Name));
                     }
                 }
+                foreach (System.IO.DirectoryInfo directory in directoryInfo.GetDirectories())
+                {
+                    System.Windows.Forms.TreeNode directoryNode = new System.Windows.Forms.TreeNode(directory.Name) { Tag = directory };
+                    currentNode.Nodes.Add(directoryNode);
+                    stack.Push(directoryNode);
+                }
             }
             treeView.Nodes.Add(node);
         }

@@ -18,7 +18,8 @@ namespace TestToolUI.Tests
         public void ListDirectoryShowsTheFolderWithItsCsFilesAsCheckableNodes()
         {
             string folder = NewFolder();
-            foreach (string name in new[] { "a.cs", "b.cs", "c.txt" })
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            foreach (string name in new[] { "a.cs", "b.cs", "c.txt", Path.Combine("sub", "d.cs") })
             {
                 File.WriteAllText(Path.Combine(folder, name), name);
             }
@@ -30,14 +31,17 @@ namespace TestToolUI.Tests
             Assert.True(treeView.CheckBoxes);
             TreeNode root = Assert.Single(treeView.Nodes.Cast<TreeNode>());
             Assert.Equal(folder, ((DirectoryInfo)root.Tag).FullName);
-            Assert.Equal(new[] { "a.cs", "b.cs" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Equal(new[] { "a.cs", "b.cs", "sub" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n, StringComparer.Ordinal));
+            TreeNode sub = root.Nodes.Cast<TreeNode>().Single(n => n.Text == "sub");
+            Assert.Equal(Path.Combine(folder, "sub"), ((DirectoryInfo)sub.Tag).FullName);
+            Assert.Equal("d.cs", Assert.Single(sub.Nodes.Cast<TreeNode>()).Text);
         }
 
         [Fact]
         public void MainWindowListsAFolderAndShowsTheSelectedFilesChecksum()
         {
             string folder = NewFolder();
-            File.WriteAllText(Path.Combine(folder, "a.cs"), "a.cs");
+            File.WriteAllText(Path.Combine(Directory.CreateDirectory(Path.Combine(folder, "sub")).FullName, "a.cs"), "a.cs");
             using (var form = new FormTestMain())
             {
                 form.Show();
@@ -45,9 +49,9 @@ namespace TestToolUI.Tests
                 ((Button)form.Controls["buttonList"]).PerformClick();
                 var treeView = (TreeView)form.Controls["treeView"];
 
+                treeView.SelectedNode = treeView.Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal(Program.GetChecksum(Path.Combine(folder, "sub", "a.cs")), form.Controls["labelChecksum"].Text);
                 treeView.SelectedNode = treeView.Nodes[0].Nodes[0];
-                Assert.Equal(Program.GetChecksum(Path.Combine(folder, "a.cs")), form.Controls["labelChecksum"].Text);
-                treeView.SelectedNode = treeView.Nodes[0];
                 Assert.Equal(String.Empty, form.Controls["labelChecksum"].Text);
             }
         }
