@@ -45,8 +45,7 @@ namespace TestToolUI
             using (var bufferedStream = new BufferedStream(stream, 1024 * 32))
             {
                 var sha = new SHA256Managed();
-                byte[] checksum = sha.ComputeHash(bufferedStream);
-                return checksum;
+                return sha.ComputeHash(bufferedStream);
             }
         }
 
